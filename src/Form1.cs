@@ -209,19 +209,19 @@ namespace NicoOthello
             {
                 // A missing image is reported in a message box, and Paint then draws nothing while
                 // backImage is null.
-                this.backImage = new Bitmap(Application.StartupPath + @"\image\back.png");
-                this.blackImage = new Bitmap(Application.StartupPath + @"\image\black.png");
+                this.backImage = new Bitmap(Application.StartupPath + @"/image/back.png");
+                this.blackImage = new Bitmap(Application.StartupPath + @"/image/black.png");
                 // Pure green (0,255,0) becomes transparent so that the stone images blend into the
                 // board.
                 this.blackImage.MakeTransparent(Color.FromArgb(0, 255, 0));
-                this.whiteImage = new Bitmap(Application.StartupPath + @"\image\white.png");
+                this.whiteImage = new Bitmap(Application.StartupPath + @"/image/white.png");
                 this.whiteImage.MakeTransparent(Color.FromArgb(0, 255, 0));
 
-                this.blackRedImage = new Bitmap(Application.StartupPath + @"\image\back_black_red.png");
-                this.whiteRedImage = new Bitmap(Application.StartupPath + @"\image\back_white_red.png");
+                this.blackRedImage = new Bitmap(Application.StartupPath + @"/image/back_black_red.png");
+                this.whiteRedImage = new Bitmap(Application.StartupPath + @"/image/back_white_red.png");
 
-                this.blackWinImage = new Bitmap(Application.StartupPath + @"\image\win_black.png");
-                this.whiteWinImage = new Bitmap(Application.StartupPath + @"\image\win_white.png");
+                this.blackWinImage = new Bitmap(Application.StartupPath + @"/image/win_black.png");
+                this.whiteWinImage = new Bitmap(Application.StartupPath + @"/image/win_white.png");
             }
             catch (Exception ex)
             {
@@ -532,6 +532,7 @@ namespace NicoOthello
                 this.opinionIdList.Clear();
                 this.opinionPosList.Clear();
                 this.opinionPoint = new Point();
+                this.opinionPosNum = 0;
 
                 // A new array and a fresh layout (center plus the optional wall) reset the board
                 // for every game.
@@ -764,10 +765,6 @@ namespace NicoOthello
                                 // 即時置き
                                 Point point = this.PositionFromOpinion();
                                 this.ProcessFieldStone(point.X, point.Y, 1);
-                                // Reset so that the leading count from this turn cannot satisfy
-                                // the majority test on the next team's turn before any new vote
-                                // arrives.
-                                this.opinionPosNum = 0;
 
                                 // 置く処理へ
                                 this.processState = ProcessState.ProcessA;
@@ -915,6 +912,10 @@ namespace NicoOthello
 
                         case ProcessState.ProcessA:
                             this.timer1.Enabled = false;
+                            // Every placement passes here. Reset so that the leading count from
+                            // this turn cannot satisfy the majority test on the next team's turn
+                            // before any new vote arrives.
+                            this.opinionPosNum = 0;
                             // 次なる候補思案
                             int next1 = this.ProcessCandidateStone(2);
                             if (next1 > 1)
@@ -987,7 +988,6 @@ namespace NicoOthello
                                 // 即時置き
                                 Point point = this.PositionFromOpinion();
                                 this.ProcessFieldStone(point.X, point.Y, 2);
-                                this.opinionPosNum = 0;
 
                                 // 置く処理へ
                                 this.processState = ProcessState.ProcessB;
@@ -1126,6 +1126,7 @@ namespace NicoOthello
 
                         case ProcessState.ProcessB:
                             this.timer1.Enabled = false;
+                            this.opinionPosNum = 0;
                             // 次なる候補思案
                             int next2 = this.ProcessCandidateStone(1);
                             if (next2 > 1)
