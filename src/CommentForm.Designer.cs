@@ -63,7 +63,6 @@ namespace NicoOthello
             this.ClientSize = new System.Drawing.Size(284, 397);
             this.Controls.Add(this.listView1);
             this.Name = "CommentForm";
-            this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.Text = "コメント";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.CommentForm_FormClosing);
