@@ -760,7 +760,7 @@ namespace NicoOthello
                         case ProcessState.CountA:
                             this.timer1.Enabled = false;
                             // 要望数に応じた石を置く処理に移行判定
-                            if (this.opinionIdList.Count >= this.idListA.Count || this.opinionPosNum > this.idListA.Count / 2)
+                            if ((this.opinionIdList.Count > 0 && this.opinionIdList.Count >= this.idListA.Count) || this.opinionPosNum > this.idListA.Count / 2)
                             {
                                 // 即時置き
                                 Point point = this.PositionFromOpinion();
@@ -983,7 +983,7 @@ namespace NicoOthello
                         case ProcessState.CountB:
                             this.timer1.Enabled = false;
                             // 要望数に応じた石を置く処理に移行判定
-                            if (this.opinionIdList.Count >= this.idListB.Count || this.opinionPosNum > this.idListB.Count / 2)
+                            if ((this.opinionIdList.Count > 0 && this.opinionIdList.Count >= this.idListB.Count) || this.opinionPosNum > this.idListB.Count / 2)
                             {
                                 // 即時置き
                                 Point point = this.PositionFromOpinion();
@@ -2279,10 +2279,11 @@ namespace NicoOthello
 
                 int xx = 144 + (int)(30.5 * this.opinionPoint.X);
 
-                // A new Pen is created on every paint.
+                // A new Pen is created on every paint and released once drawn.
                 Pen pen = new Pen(Color.Blue, 3);
                 pen.DashStyle = System.Drawing.Drawing2D.DashStyle.Dash;
                 g.DrawEllipse(pen, xx, yy, this.stoneSize.Width, this.stoneSize.Height);
+                pen.Dispose();
 
                 if (this.processState == ProcessState.CountA || this.processState == ProcessState.WaitA)
                 {
